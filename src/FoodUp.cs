@@ -28,11 +28,9 @@ public class FoodUp : MonoBehaviour
     public virtual void FoodUp1()
     {
         Money = PlayerPrefs.GetInt("Money");
-        // Threshold is over 99 but the charge is 99, so at least 100 cash is needed though one
-        // less is spent.
         if (Money > 99 && PlayerPrefs.GetString("smoothie") == string.Empty)
         {
-            Money = Money - 99;
+            Money = Money - 100;
             News2.text = News.text;
             News.text = "You just bought a Smoothie Machine!";
             PlayerPrefs.SetString("smoothie", "true");

@@ -98,10 +98,9 @@ public class Homes : MonoBehaviour
     {
         Money = PlayerPrefs.GetInt("Money");
         Money = PlayerPrefs.GetInt("Money");
-        // Requires at least 60000 cash but subtracts 50000.
         if (Money > 59999 && PlayerPrefs.GetString("House") != "Sketchy House")
         {
-            Money = Money - 50000;
+            Money = Money - 60000;
             News2.text = News.text;
             News.text = "You just bought a Sketchy House!";
             PlayerPrefs.SetString("House", "Sketchy House");
