@@ -17,7 +17,7 @@ while ((line = Console.ReadLine()) != null && line != "quit")
     }
     else if (words.Length == 2 && words[0] == "wait" && float.TryParse(words[1], CultureInfo.InvariantCulture, out float seconds))
     {
-        for (int frame = 0; frame < Math.Round(seconds / 0.1f); frame++)
+        for (int frames = (int)Math.Round(seconds / 0.1f); frames > 0; frames--)
         {
             scene.Frame(0.1f);
         }

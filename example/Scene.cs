@@ -16,7 +16,8 @@ public class Scene
 
     private readonly IEnumerator start;
 
-    private float untilResume;
+    // Counted in decimal, so frames of 0.1 s add up to whole seconds without drift.
+    private decimal untilResume;
 
     public Scene()
     {
@@ -64,12 +65,12 @@ public class Scene
     {
         Time.deltaTime = seconds;
         Game.Update();
-        untilResume = untilResume - seconds;
+        untilResume = untilResume - (decimal)seconds;
         if (untilResume <= 0) Resume();
     }
 
     private void Resume()
     {
-        if (start.MoveNext()) untilResume = ((WaitForSeconds)start.Current).Seconds;
+        if (start.MoveNext()) untilResume = (decimal)((WaitForSeconds)start.Current).Seconds;
     }
 }
