@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -109,19 +108,12 @@ public class SurvivalGame : MonoBehaviour
         Hunger.fillAmount = Hunger.fillAmount - 0.3f / waitTime * Time.deltaTime;
         // Energy loses 0.2 / 30 per second, so a full bar lasts 150 seconds.
         Sleep.fillAmount = Sleep.fillAmount - 0.2f / waitTime * Time.deltaTime;
-        Monies.text = RuntimeServices.op_Addition("Cash: ", PlayerPrefs.GetInt("Money"));
-        SkillPoints.text = RuntimeServices.op_Addition("SP: ", PlayerPrefs.GetInt("sp"));
-        Home.text = RuntimeServices.op_Addition("House: ", PlayerPrefs.GetString("House"));
-        Bed.text = RuntimeServices.op_Addition("Bed: ", PlayerPrefs.GetString("Bed"));
-        Job.text = RuntimeServices.op_Addition("Job: ", PlayerPrefs.GetString("Job"));
-        time.text =
-            RuntimeServices.op_Addition(
-                RuntimeServices.op_Addition(
-                    RuntimeServices.op_Addition(
-                        RuntimeServices.op_Addition(RuntimeServices.op_Addition("Time: ", timed), " : "),
-                        timeh),
-                    " : "),
-                timem);
+        Monies.text = "Cash: " + PlayerPrefs.GetInt("Money");
+        SkillPoints.text = "SP: " + PlayerPrefs.GetInt("sp");
+        Home.text = "House: " + PlayerPrefs.GetString("House");
+        Bed.text = "Bed: " + PlayerPrefs.GetString("Bed");
+        Job.text = "Job: " + PlayerPrefs.GetString("Job");
+        time.text = "Time: " + timed + " : " + timeh + " : " + timem;
         // Image.fillAmount is clamped to 0..1, so overdraining lands exactly on 0 and this
         // equality test catches it.
         if (Hunger.fillAmount == 0) PlayerPrefs.SetString("Death", "true");
@@ -336,7 +328,7 @@ public class SurvivalGame : MonoBehaviour
             Cash = Cash - 2;
             // The stored value is not yet reduced, so this shows cash from before the meal; Update
             // corrects it next frame.
-            Monies.text = RuntimeServices.op_Addition("Cash: ", PlayerPrefs.GetInt("Money"));
+            Monies.text = "Cash: " + PlayerPrefs.GetInt("Money");
             // Owning both kitchen upgrades gives more than either alone; only a meal with neither
             // carries the poisoning risk.
             if (PlayerPrefs.GetString("smoothie") == "true" && PlayerPrefs.GetString("refrigerator") == "true")
