@@ -97,7 +97,6 @@ public class Homes : MonoBehaviour
     public virtual void Homes6()
     {
         Money = PlayerPrefs.GetInt("Money");
-        Money = PlayerPrefs.GetInt("Money");
         if (Money > 59999 && PlayerPrefs.GetString("House") != "Sketchy House")
         {
             Money = Money - 60000;
