@@ -370,8 +370,7 @@ public class SurvivalGame : MonoBehaviour
     /// </summary>
     public virtual void Shop()
     {
-        bool f = true;
-        if (Store.activeSelf == f) Store.SetActive(false);
-        else if (Store.activeSelf == false) Store.SetActive(true);
+        if (Store.activeSelf) Store.SetActive(false);
+        else Store.SetActive(true);
     }
 }
